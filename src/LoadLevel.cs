@@ -11,6 +11,7 @@ using EasyRoads3Dv3;
 		public static int mapIndex = 0;
 		public static int levelIndex = 0;
 		void Start () {
+			SceneManager.LoadScene (levelIndex != 0 ? levelIndex : mapIndex);
 	}
 	
 

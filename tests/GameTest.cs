@@ -14,6 +14,8 @@ public abstract class GameTest {
 		SceneManager.LoadScene ("Empty");
 		PlayerPrefs.DeleteAll ();
 		RALNEVAN.RFPSMP2.VehicleMainCharacterPosition.TRIGGERED_CAR = string.Empty;
+		LoadLevel.levelIndex = 0;
+		LoadLevel.mapIndex = 0;
 	}
 
 	protected static Material[] Materials (int count) {
@@ -30,13 +32,21 @@ public abstract class GameTest {
 	protected static GameObject Car (string name) {
 		GameObject car = new GameObject (name);
 		car.AddComponent<EVP.VehicleController> ();
+		Seat (car, 0);
+		return car;
+	}
+
+	/// <summary>
+	/// A seat trigger in the car. While the car is inactive the seat waits to wake, as in a scene.
+	/// </summary>
+	protected static void Seat (GameObject car, int index) {
 		GameObject seat = new GameObject ("Seat");
 		seat.transform.parent = car.transform;
 		RALNEVAN.RFPSMP2.VehicleMainCharacterPosition position = seat.AddComponent<RALNEVAN.RFPSMP2.VehicleMainCharacterPosition> ();
+		position.index = index;
 		position.enterVehicle = new GameObject ("EnterVehicle");
 		position.Car_2 = new GameObject[0];
 		position.Car_3 = new GameObject[0];
-		return car;
 	}
 
 	/// <summary>

@@ -30,6 +30,9 @@ namespace RALNEVAN.RFPSMP2
         {
             // Awake resets the shared door flag to closed.
             CloseDoorC.open = false;
+            // The seat registers with its vehicle's handler, when it has one.
+            parentVehicleMainCharacterPositionHandler = GetComponentInParent<VehicleMainCharacterPositionHandler>();
+            if (parentVehicleMainCharacterPositionHandler) parentVehicleMainCharacterPositionHandler.AddVehicleMainCharacterPosition(this);
         }
 
         public bool Available
