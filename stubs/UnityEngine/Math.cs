@@ -90,6 +90,11 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00})", x, y);
+        }
     }
 
     public struct Quaternion
