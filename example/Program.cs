@@ -111,7 +111,7 @@ public static class Program {
 	/// The game's public static fields and the saved settings.
 	/// </summary>
 	static void State () {
-		Console.WriteLine ("Application.loadedLevel = " + Application.loadedLevel);
+		Console.WriteLine ("scene " + SceneManager.GetActiveScene ().name);
 		foreach (Type type in typeof (CARS).Assembly.GetExportedTypes ()) {
 			foreach (FieldInfo field in type.GetFields (BindingFlags.Public | BindingFlags.Static)) {
 				if (!field.IsLiteral) Console.WriteLine (type.Name + "." + field.Name + " = " + Format (field.GetValue (null)));

@@ -1,59 +1,85 @@
+using System;
+using System.IO;
+using EVP;
+using RALNEVAN.Generic;
+using RALNEVAN.OneClickWeaponCreator;
+using RALNEVAN.RFPSMP2;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The game keeps static state (TRIGGERED_CAR, LoadLevel, PlayerPrefs…), so tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts each test on an empty scene with the game's static state reset.
+/// Resets the game's static state; the scenes come from the example, which plays the engine's part.
 /// </summary>
 public abstract class GameTest {
 
 	protected GameTest () {
-		SceneManager.LoadScene ("Empty");
 		PlayerPrefs.DeleteAll ();
-		RALNEVAN.RFPSMP2.VehicleMainCharacterPosition.TRIGGERED_CAR = string.Empty;
+		VehicleMainCharacterPosition.TRIGGERED_CAR = string.Empty;
 		LoadLevel.levelIndex = 0;
 		LoadLevel.mapIndex = 0;
+		ActivateCar.activatedCar = 0;
+		VehicleManager.defaultVehicle = 0;
+		CloseDoorC.open = false;
+		GenericSceneConfiguration.DEFAULT_DETAIL_LEVEL = 2;
+		GenericSceneConfiguration.DIFFICULTY_MODE = GenericSceneConfiguration.Difficulty.medium;
+		BasicCounters.NUM_KILLED_ENEMIES_SINCE_START = 0;
+		BasicCounters.NUM_KILLED_ENEMIES_PER_SCENE = 0;
+		BasicCounters.NUM_KILLED_ENEMIES_PER_WAVE = 0;
 	}
 
-	protected static Material[] Materials (int count) {
-		Material[] materials = new Material[count];
-		for (int i = 0; i < count; i++) {
-			materials [i] = new Material (Shader.Find ("Standard"));
-		}
-		return materials;
+	protected static GameObject Get (string path) {
+		return Scenes.Get (path);
 	}
 
-	/// <summary>
-	/// A car with its seat, as the garage holds it.
-	/// </summary>
-	protected static GameObject Car (string name) {
-		GameObject car = new GameObject (name);
-		car.AddComponent<EVP.VehicleController> ();
-		Seat (car, 0);
-		return car;
-	}
-
-	/// <summary>
-	/// A seat trigger in the car. While the car is inactive the seat waits to wake, as in a scene.
-	/// </summary>
-	protected static void Seat (GameObject car, int index) {
-		GameObject seat = new GameObject ("Seat");
-		seat.transform.parent = car.transform;
-		RALNEVAN.RFPSMP2.VehicleMainCharacterPosition position = seat.AddComponent<RALNEVAN.RFPSMP2.VehicleMainCharacterPosition> ();
-		position.index = index;
-		position.enterVehicle = new GameObject ("EnterVehicle");
-		position.Car_2 = new GameObject[0];
-		position.Car_3 = new GameObject[0];
+	protected static T Get<T> (string path) {
+		return Scenes.Get (path).GetComponent<T> ();
 	}
 
 	/// <summary>
 	/// The player's Character walks into the car's seat trigger.
 	/// </summary>
-	protected static void Enter (GameObject car) {
-		Collider character = new GameObject ("Character").AddComponent<Collider> ();
-		RALNEVAN.Basics.BasicFunctions.GetTransformInChildsByName (car.transform, "Seat").gameObject.SendMessage ("OnTriggerEnter", character);
+	protected static void Enter (string car) {
+		Get (car + "/Seat").SendMessage ("OnTriggerEnter", Get<Collider> ("Character"));
+	}
+
+	protected static void Press (KeyCode key) {
+		Input.pressed.Add (key);
+		Scenes.Frames (1);
+	}
+
+	/// <summary>
+	/// A seat trigger on that vehicle, as a scene holds one.
+	/// </summary>
+	protected static VehicleMainCharacterPosition Seat (GameObject vehicle, int index) {
+		GameObject seat = new GameObject ("Seat");
+		seat.transform.parent = vehicle.transform;
+		VehicleMainCharacterPosition position = seat.AddComponent<VehicleMainCharacterPosition> ();
+		position.index = index;
+		position.enterVehicle = new GameObject ("EnterVehicle");
+		position.Car_2 = new GameObject[0];
+		position.Car_3 = new GameObject[0];
+		return position;
+	}
+
+	protected static Color Rgb (int r, int g, int b) {
+		return new Color (r / 255f, g / 255f, b / 255f, 1f);
+	}
+
+	/// <summary>
+	/// What the game logs while the action runs.
+	/// </summary>
+	protected static string Logged (Action action) {
+		StringWriter log = new StringWriter ();
+		TextWriter console = Console.Out;
+		Console.SetOut (log);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return log.ToString ();
 	}
 }

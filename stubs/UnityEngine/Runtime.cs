@@ -24,8 +24,7 @@ namespace UnityEngine
 
     public enum CursorLockMode
     {
-        None,
-        Locked
+        None
     }
 
     public static class Cursor
@@ -94,7 +93,10 @@ namespace UnityEngine
         /// <summary>
         /// The build index of the current scene; -1 for a scene loaded by name.
         /// </summary>
-        public static int loadedLevel { get; internal set; }
+        public static int loadedLevel
+        {
+            get { return SceneManager.GetActiveScene().buildIndex; }
+        }
 
         public static void LoadLevelAsync(int index)
         {
@@ -203,7 +205,14 @@ namespace UnityEngine.SceneManagement
     /// </summary>
     public static class SceneManager
     {
+        private static Scene activeScene = new Scene { name = "0" };
+
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
+
+        public static Scene GetActiveScene()
+        {
+            return activeScene;
+        }
 
         public static void LoadScene(int sceneBuildIndex)
         {
@@ -226,7 +235,7 @@ namespace UnityEngine.SceneManagement
             {
                 if (!go.transform.parent && !go.keep) go.DestroyNow();
             }
-            Application.loadedLevel = scene.buildIndex;
+            activeScene = scene;
             if (sceneLoaded != null) sceneLoaded(scene, LoadSceneMode.Single);
         }
     }
