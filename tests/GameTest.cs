@@ -28,6 +28,9 @@ public abstract class GameTest {
 		BasicCounters.NUM_KILLED_ENEMIES_SINCE_START = 0;
 		BasicCounters.NUM_KILLED_ENEMIES_PER_SCENE = 0;
 		BasicCounters.NUM_KILLED_ENEMIES_PER_WAVE = 0;
+		// The survival handler outlives scene loads.
+		if (WaveHandler.Singleton) UnityEngine.Object.Destroy (WaveHandler.Singleton.gameObject);
+		WaveHandler.Singleton = null;
 	}
 
 	protected static GameObject Get (string path) {

@@ -10,11 +10,9 @@ using Xunit;
 public class WaveTests : GameTest {
 
 	/// <summary>
-	/// The survival handler outlives scene loads and keeps its state in statics: start each test without it.
+	/// The survival state is static: each test starts it from the beginning.
 	/// </summary>
 	public WaveTests () {
-		if (WaveHandler.Singleton) UnityEngine.Object.Destroy (WaveHandler.Singleton.gameObject);
-		WaveHandler.Singleton = null;
 		FieldInfo state = typeof (WaveHandler).GetField ("WAVE_STATE", BindingFlags.NonPublic | BindingFlags.Static);
 		state.SetValue (null, Enum.ToObject (state.FieldType, 0));
 		Scenes.Load ("Waves");
