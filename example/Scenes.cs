@@ -124,7 +124,6 @@ public static class Scenes {
 		List<VehicleController> vehicles = new List<VehicleController> ();
 		foreach (string name in new[] { "Sedan", "PBR", "Car_2", "Car_3", "ICC", "Truck" }) {
 			GameObject car = Make (name);
-			car.transform.position = new Vector3 (10f * vehicles.Count, 0f, 0f);
 			VehicleController controller = car.AddComponent<VehicleController> ();
 			controller.wheels = new[] { new Wheel (), new Wheel (), new Wheel (), new Wheel () };
 			car.AddComponent<VehicleViewConfig> ();
@@ -137,6 +136,7 @@ public static class Scenes {
 			CloseDoorC door = Make ("Door", car).AddComponent<CloseDoorC> ();
 			door.openDoor = Make ("DoorOpen", door.gameObject, false);
 			door.closedDoor = Make ("DoorClosed", door.gameObject);
+			car.transform.position = new Vector3 (10f * vehicles.Count, 0f, 0f);
 			vehicles.Add (controller);
 		}
 		Seat (Make ("Motor"), prompt);
