@@ -38,11 +38,20 @@ public class SeatTests : GameTest {
 	[Fact]
 	public void AnotherColliderChangesNothing () {
 		Scenes.Load ("0");
+		Collider ball = new GameObject ("Ball").AddComponent<Collider> ();
 
-		Get ("Sedan/Seat").SendMessage ("OnTriggerEnter", new GameObject ("Ball").AddComponent<Collider> ());
+		Get ("Sedan/Seat").SendMessage ("OnTriggerEnter", ball);
 
 		Assert.Equal (string.Empty, VehicleMainCharacterPosition.TRIGGERED_CAR);
 		Assert.False (Get ("EnterVehicle").activeSelf);
+
+		Enter ("Car_3");
+		Get ("Car_3/Seat").SendMessage ("OnTriggerExit", ball);
+
+		Assert.True (Get ("EnterVehicle").activeSelf);
+		Assert.True (CloseDoorC.open);
+		Assert.True (Get ("Car_3/Car_3_Extras").activeSelf);
+		Assert.True (Get<EVP.RigidbodyPause> ("Car_3").pause);
 	}
 
 	[Theory]

@@ -285,7 +285,7 @@ namespace EVP
                 // Setup the new current vehicle index 
                 m_currentVehicleIdx = vehicleIdx;
 
-                if (waypoint)
+                if (waypoint && m_currentVehicle)
                 {
                     waypoint.transform.parent = m_currentVehicle.gameObject.transform;
                     // The local position set next overrides this world position, leaving waypoint

@@ -8,7 +8,7 @@ namespace RALNEVAN.RFPSMP2
 {
     /// <summary>
     /// Seat trigger on a vehicle. Only colliders whose object name contains "Character" show the
-    /// boarding prompt and this vehicle's extra parts.
+    /// boarding prompt and this vehicle's extra parts, and only they hide them again on leaving.
     /// </summary>
     public class VehicleMainCharacterPosition : MonoBehaviour
     {
@@ -16,10 +16,11 @@ namespace RALNEVAN.RFPSMP2
         public GameObject[] Car_2;
         public GameObject[] Car_3;
         /// <summary>
-        /// Shared by every seat trigger. Exit reads whatever the most recent entry wrote here, not
-        /// a per-seat value.
+        /// Shared by every seat trigger: the most recent entry writes it. Exit reads this seat's
+        /// own entry, triggeredCar.
         /// </summary>
         public static string TRIGGERED_CAR = string.Empty;
+        private string triggeredCar = string.Empty;
 
         private RALNEVAN.Generic.GenericVehicleController parentGenericVehicleController = null;
         private VehicleMainCharacterPositionHandler parentVehicleMainCharacterPositionHandler = null;
@@ -59,6 +60,7 @@ namespace RALNEVAN.RFPSMP2
                 {
                     TRIGGERED_CAR = "Motor";
                 }
+                triggeredCar = TRIGGERED_CAR;
 
                 // RFPSMP2 configurations
                 if (TRIGGERED_CAR.Contains("Car_2"))
@@ -86,15 +88,16 @@ namespace RALNEVAN.RFPSMP2
 
         void OnTriggerExit(Collider col)
         {
+            if (!col.gameObject.name.Contains("Character")) return;
             // RFPSMP2 configurations
-            if (TRIGGERED_CAR.Contains("Car_2"))
+            if (triggeredCar.Contains("Car_2"))
             {
                 foreach (GameObject go in Car_2)
                 {
                 	go.SetActive(false);
                 }
             }
-            if (TRIGGERED_CAR.Contains("Car_3"))
+            if (triggeredCar.Contains("Car_3"))
             {
                 foreach (GameObject go in Car_3)
                 {

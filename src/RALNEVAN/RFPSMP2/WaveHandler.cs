@@ -105,7 +105,7 @@ namespace RALNEVAN.RFPSMP2
                 case WaveState.waitingForNext:
 
                     MainHUD.Singleton.WaveBG.DecrementFading();
-                    if(MainHUD.Singleton.WaveBG.fading >= 0.0f) MainHUD.Singleton.WaveBG.gameObject.SetActive(false);
+                    if(MainHUD.Singleton.WaveBG.fading <= 0.0f) MainHUD.Singleton.WaveBG.gameObject.SetActive(false);
 
                     GetActualEnemySpawnerList();
 
