@@ -23,7 +23,7 @@ namespace RALNEVAN.RFPSMP2
         private MenuButton2D MenuButton_Continue;
         private Button3D actualSelectedSceneButton;
         private Button3D actualDetailLevelButton;
-        private Button3D actualDifficulySceneButton;
+        private Button3D actualDifficultyButton;
         private float counterBetweenSelections = 0.0f;
 
         // Information Menu
@@ -81,10 +81,10 @@ namespace RALNEVAN.RFPSMP2
             actualSelectedSceneButton.selected = true;
             // The scene must contain a button named after the stored default detail level, so the
             // highlighted button matches the configuration.
-            actualDetailLevelButton = GameObject.Find("MenuButton_DetailLevel_" + GenericSceneConfiguration.DEFAULT_DETAIL_LEVEL.ToString()).GetComponent<MenuButton3D>();;
+            actualDetailLevelButton = GameObject.Find("MenuButton_DetailLevel_" + GenericSceneConfiguration.DEFAULT_DETAIL_LEVEL.ToString()).GetComponent<MenuButton3D>();
             actualDetailLevelButton.selected = true;
-            actualDifficulySceneButton = GameObject.Find("MenuButton_DifficultyMedium").GetComponent<MenuButton3D>();
-            actualDifficulySceneButton.selected = true;
+            actualDifficultyButton = GameObject.Find("MenuButton_DifficultyMedium").GetComponent<MenuButton3D>();
+            actualDifficultyButton.selected = true;
         }
         
         // PARTIAL FUNCTIONS BUTTON HANDLER
@@ -102,8 +102,8 @@ namespace RALNEVAN.RFPSMP2
         }
         private void SetActualSelectedDifficultyButton(GenericButton button)
         {
-            if(actualDifficulySceneButton) actualDifficulySceneButton.ResetMissingScriptsFinderVariables();
-            actualDifficulySceneButton = button as Button3D;
+            if(actualDifficultyButton) actualDifficultyButton.ResetMissingScriptsFinderVariables();
+            actualDifficultyButton = button as Button3D;
         }
         
         // BUTTON HANDLERS
@@ -244,7 +244,7 @@ namespace RALNEVAN.RFPSMP2
             MenuButton_Continue.SetFadingByExternal(
                 (menuState == MenuState.selectingSceneLevel && actualSelectedSceneButton) ||
                 (menuState == MenuState.selectingDetailLevel && actualDetailLevelButton) ||
-                (menuState == MenuState.selectingDifficulty && actualDifficulySceneButton) ||
+                (menuState == MenuState.selectingDifficulty && actualDifficultyButton) ||
                 (menuState == MenuState.showingPackUpdates)
             );
 
