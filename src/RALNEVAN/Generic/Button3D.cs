@@ -16,7 +16,7 @@ namespace RALNEVAN.Generic
         /// <summary>
         /// The menu calls this on the previous choice when another is made.
         /// </summary>
-        public void ResetMissingScriptsFinderVariables()
+        public void Deselect()
         {
             selected = false;
         }

@@ -92,17 +92,17 @@ namespace RALNEVAN.RFPSMP2
         {
             // The previous selection is reset before it is replaced. The "as" cast yields null for
             // a non-Button3D, which keeps Continue hidden for that step.
-            if(actualDetailLevelButton) actualDetailLevelButton.ResetMissingScriptsFinderVariables();
+            if(actualDetailLevelButton) actualDetailLevelButton.Deselect();
             actualDetailLevelButton = button as Button3D;
         }
         private void SetActualSelectedSceneButton(GenericButton button)
         {
-            if(actualSelectedSceneButton) actualSelectedSceneButton.ResetMissingScriptsFinderVariables();
+            if(actualSelectedSceneButton) actualSelectedSceneButton.Deselect();
             actualSelectedSceneButton = button as Button3D;
         }
         private void SetActualSelectedDifficultyButton(GenericButton button)
         {
-            if(actualDifficultyButton) actualDifficultyButton.ResetMissingScriptsFinderVariables();
+            if(actualDifficultyButton) actualDifficultyButton.Deselect();
             actualDifficultyButton = button as Button3D;
         }
         
