@@ -179,14 +179,14 @@ public class CARS : MonoBehaviour {
 				Color col = new Color ();
 				ColorUtility.TryParseHtmlString ("#808080FF", out col);
 				mat.color = col;
-				// Unlike the truck branch, preset 5 for other cars gets a grey specular colour,
-				// not black.
 				mat.SetColor("_SpecColor", Color.black);
 			}
 			if (index == 5) {
 				Color col = new Color ();
 				ColorUtility.TryParseHtmlString ("#1A1A1AFF", out col);
 				mat.color = col;
+				// Unlike the truck branch, preset 5 for other cars gets a grey specular colour,
+				// not black.
 				Color spec = new Color ();
 				ColorUtility.TryParseHtmlString ("#808080FF", out spec);
 				mat.SetColor ("_SpecColor", spec);

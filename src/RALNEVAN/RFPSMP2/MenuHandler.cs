@@ -267,10 +267,10 @@ namespace RALNEVAN.RFPSMP2
 
             // DRAW SOME INFORMATION
             textPackUpdates.textMesh.alignment = TextAlignment.Left;
-            // The text is reassigned every frame, so the assignment below discards the previous
-            // frame's text.
             textPackUpdates.textMesh.anchor = TextAnchor.LowerCenter;
             textPackUpdates.textMesh.fontSize = 180;
+            // The text is reassigned every frame, so the assignment below discards the previous
+            // frame's text.
             textPackUpdates.baseText = "Version " + BasicDefines.VERSION;
             textPackUpdates.baseText += "\nIn the next updates you will find:\n";
             textPackUpdates.baseText += "\n      - More vehicles (including air and sea)";
