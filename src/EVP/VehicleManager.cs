@@ -123,8 +123,6 @@ namespace EVP
         /// </summary>
         void carSelect()
         {
-            string MAIN_CHARACTER = RALNEVAN.RFPSMP2.VehicleMainCharacterPosition.TRIGGERED_CAR;
-
             for (int i = 0; i < vehicles.Length; i++)
             {
 
@@ -182,9 +180,7 @@ namespace EVP
                 var car_rot = m_currentVehicle.transform.rotation;
                 if (MAN)
                 {
-                    var pos = MAN.transform.position;
-                    pos = car_pos + new Vector3(0, 0, 0);
-                    MAN.transform.position = pos;
+                    MAN.transform.position = car_pos;
                     // MAN takes the car's rotation but keeps the world-space offset above.
                     MAN.transform.rotation = car_rot;
                 }
@@ -287,11 +283,11 @@ namespace EVP
 
                 if (waypoint && m_currentVehicle)
                 {
-                    waypoint.transform.parent = m_currentVehicle.gameObject.transform;
+                    waypoint.transform.parent = m_currentVehicle.transform;
                     // The local position set next overrides this world position, leaving waypoint
                     // at the vehicle's pivot.
-                    waypoint.transform.position = new Vector3(0f,0f,0f);
-                    waypoint.transform.localPosition = new Vector3(0f, 0f, 0f);
+                    waypoint.transform.position = Vector3.zero;
+                    waypoint.transform.localPosition = Vector3.zero;
 
                 }
             }
@@ -319,8 +315,7 @@ namespace EVP
                 SelectVehicle(vehicleIdx < vehicles.Length ? vehicleIdx : -1);
                 // This runs after every next-vehicle switch, but not after a previous-vehicle
                 // switch. This GameObject must carry a VehicleStandardInput.
-                var lightManager = GetComponent<VehicleStandardInput>();
-                lightManager.ChangeLight();
+                GetComponent<VehicleStandardInput>().ChangeLight();
 
             }
 
